@@ -1,7 +1,6 @@
 namespace CXACommonCodeLib
 {
 	using System.Windows.Forms;
-	using Agilent.TMFramework.InstrumentIO.SICL;
 	using System.IO;
 	using System.Threading;
 	using Agilent.TMFramework.InstrumentIO;

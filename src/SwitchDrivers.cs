@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Agilent.TMFramework;
 using Agilent.TMFramework.InstrumentIO;
-using Agilent.SAPhysics;
 
 namespace CXACommonCodeLib
 {

@@ -10,8 +10,6 @@ using Agilent.TMFramework.InstrumentIO;
 
 namespace CXACommonCodeLib.padb
 {
-    public delegate void loadCompletedEventHandler(object sender, loadCompletedEventArgs e);
-
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
