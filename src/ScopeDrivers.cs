@@ -17,7 +17,7 @@ namespace CXACommonCodeLib
 		{
 			double dRes = 0.0;
 			IO_Conn.Timeout = 120000;
-			if (sScopeType == "DSO6032A")
+			if (sScopeType == "DSO6032A" || sScopeType == "54542C")
 			{
 				if (sCode == "InputImpedance50ohm")
 				{
