@@ -29,6 +29,9 @@ namespace CXACommonCodeLib.Tests
 
 		public string Output { get { return sOut.ToString(); } }
 
+		/// <summary>What the library wrote, one "<resource> << <text>" line each, in order.</summary>
+		public string[] Sent { get { return Output.Replace("\r", "").Split('\n').Where(l => l.Contains(" << ")).ToArray(); } }
+
 		/// <summary>Runs a call; each message box it opens is answered with the button named sButton.</summary>
 		public T Run<T>(Func<T> fCall, string sButton = "OK")
 		{
