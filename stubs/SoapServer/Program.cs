@@ -59,7 +59,10 @@ namespace SoapServer
 				hHeaders[sLine.Substring(0, i).Trim()] = sLine.Substring(i + 1).Trim();
 			}
 			if (hHeaders.ContainsKey("Expect"))
-				oStream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"), 0, 25);
+			{
+				byte[] aContinue = Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n");
+				oStream.Write(aContinue, 0, aContinue.Length);
+			}
 			byte[] aBody = new byte[int.Parse(hHeaders["Content-Length"])];
 			for (int n = 0; n < aBody.Length; )
 				n += oStream.Read(aBody, n, aBody.Length - n);
@@ -127,11 +130,22 @@ namespace SoapServer
 			return hKeys;
 		}
 
-		static string Key(Dictionary<string, object> hKeys, string sName)
+		static object Value(Dictionary<string, object> hKeys, string sName)
 		{
 			if (!hKeys.ContainsKey(sName))
 				throw new Exception("missing key " + sName);
-			return hKeys[sName] as string;
+			return hKeys[sName];
+		}
+
+		static string Key(Dictionary<string, object> hKeys, string sName)
+		{
+			return Value(hKeys, sName) as string;
+		}
+
+		// The DUT's folder under the host's: <MODEL>/<SERIAL_NUMBER>.
+		static string DutFolder(Dictionary<string, object> hKeys, string sHostFolder)
+		{
+			return Path.Combine(sHostFolder, Key(hKeys, "MODEL"), Key(hKeys, "SERIAL_NUMBER"));
 		}
 
 		static object[] Dispatch(string sMethod, List<object> aParams, string sHostFolder)
@@ -142,7 +156,7 @@ namespace SoapServer
 			string sContext = Key(hKeys, "CONTEXT");
 			if (sMethod == "sendFile" && sContext == "PACIFIC_LOGFILE")
 			{
-				string sDir = Path.Combine(sHostFolder, Key(hKeys, "MODEL"), Key(hKeys, "SERIAL_NUMBER"));
+				string sDir = DutFolder(hKeys, sHostFolder);
 				string sFile = Path.Combine(sDir, Key(hKeys, "TEST_NAME") + ".txt");
 				StringBuilder sText = new StringBuilder();
 				foreach (KeyValuePair<string, object> oKey in hKeys)
@@ -154,7 +168,7 @@ namespace SoapServer
 			}
 			if (sMethod == "sendFile" && sContext == "SAVE_DUT_FILE")
 			{
-				string sDir = Path.Combine(sHostFolder, Key(hKeys, "MODEL"), Key(hKeys, "SERIAL_NUMBER"));
+				string sDir = DutFolder(hKeys, sHostFolder);
 				string sFile = Path.Combine(sDir, Key(hKeys, "FILE_NAME"));
 				Directory.CreateDirectory(sDir);
 				File.WriteAllBytes(sFile, (byte[])aParams[1]);
@@ -162,11 +176,9 @@ namespace SoapServer
 			}
 			if (sMethod == "getFiles" && sContext == "GET_DUT_FILES")
 			{
-				string sDir = Path.Combine(sHostFolder, Key(hKeys, "MODEL"), Key(hKeys, "SERIAL_NUMBER"));
-				if (!hKeys.ContainsKey("FILE_NAMES"))
-					throw new Exception("missing key FILE_NAMES");
+				string sDir = DutFolder(hKeys, sHostFolder);
 				List<object> aAnswer = new List<object> { "0" };
-				foreach (string sName in (List<object>)hKeys["FILE_NAMES"])
+				foreach (string sName in (List<object>)Value(hKeys, "FILE_NAMES"))
 				{
 					string sFile = Path.Combine(sDir, sName);
 					if (!File.Exists(sFile))
