@@ -36,7 +36,7 @@ namespace CXACommonCodeLib.Tests
 				oGen.FuncGenDriver("33120A", oIO, "Preset", 0);
 				oGen.FuncGenDriver("33250A", oIO, "Amplitude", 1.4);
 				oStation.Run(() => oGen.FuncGenDriver("33220A", oIO, "Amplitude", 1.4));
-				Assert.Equal("GPIB0::11::INSTR clear\nGPIB0::11::INSTR << *RST\nGPIB0::11::INSTR << :VOLT 1.4VPP\n", oStation.Output.Replace("\r", ""));
+				Assert.Equal("GPIB0::11::INSTR clear\nGPIB0::11::INSTR << *RST\nGPIB0::11::INSTR << :VOLT 1.4VPP\n", oStation.Output);
 				Assert.Equal("Type of Function Generator not recognized\n", oStation.sBoxes);
 			}
 		}
@@ -68,7 +68,7 @@ namespace CXACommonCodeLib.Tests
 				Assert.Equal(-20.5, oPM.PMDriver("E4418B", oIO, "Meas A", 0));
 				oPM.PMDriver("E4419B", oIO, "Zero A", 0);
 				Assert.Equal(new[] { "GPIB0::20::INSTR << MEAS1? DEF,DEF,(@1)", "GPIB0::20::INSTR << CAL1:ZERO:AUTO ONCE", "GPIB0::20::INSTR << *OPC?" }, oStation.Sent);
-				Assert.EndsWith("GPIB0::20::INSTR >> 1\n", oStation.Output.Replace("\r", ""));
+				Assert.EndsWith("GPIB0::20::INSTR >> 1\n", oStation.Output);
 				oStation.Run(() => oPM.PMDriver("E4418B", oIO, "Zero C", 0));
 				oStation.Run(() => oPM.PMDriver("N1911A", oIO, "Meas A", 0));
 				Assert.Equal("Bad Command format\nType of PM not recognized\n", oStation.sBoxes);

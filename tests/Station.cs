@@ -27,10 +27,11 @@ namespace CXACommonCodeLib.Tests
 			Console.SetOut(sOut);
 		}
 
-		public string Output { get { return sOut.ToString(); } }
+		/// <summary>Everything printed so far, with "\n" line ends.</summary>
+		public string Output { get { return sOut.ToString().Replace("\r", ""); } }
 
 		/// <summary>What the library wrote, one "<resource> << <text>" line each, in order.</summary>
-		public string[] Sent { get { return Output.Replace("\r", "").Split('\n').Where(l => l.Contains(" << ")).ToArray(); } }
+		public string[] Sent { get { return Output.Split('\n').Where(l => l.Contains(" << ")).ToArray(); } }
 
 		/// <summary>Runs a call; each message box it opens is answered with the button named sButton.</summary>
 		public T Run<T>(Func<T> fCall, string sButton = "OK")

@@ -28,7 +28,7 @@ namespace CXACommonCodeLib.Tests
 				SwitchBoxDrivers oBoxes = new SwitchBoxDrivers();
 				Assert.True(oStation.Run(() => oBoxes.ConnectionCheck("Scope", "Calibrator")));
 				foreach (string sLine in new[] { ":VIEW CHAN2", ":CHAN2:COUP DCF", ":MEAS:SOUR CHAN2", ":MEAS:FREQ?" })
-					Assert.Contains("GPIB0::7::INSTR << " + sLine + "\n", oStation.Output.Replace("\r", ""));
+					Assert.Contains("GPIB0::7::INSTR << " + sLine + "\n", oStation.Output);
 				Assert.False(oStation.Run(() => oBoxes.ConnectionCheck("Scope", "Calibrator")));
 				Assert.Equal("", oStation.sBoxes);
 				Assert.False(oStation.Run(() => oBoxes.ConnectionCheck("Scope", "I")));
