@@ -139,9 +139,9 @@ namespace CXACommonCodeLib
         public void ResizeArray(ref string[] arr, int length, int start)
         {
             string[] tempArr = new string[length];
-            if (length > arr.Length)
+            if (length > arr.Length - start)
             {
-                Array.Copy(arr, start, tempArr, 0, arr.Length);
+                Array.Copy(arr, start, tempArr, 0, arr.Length - start);
                 arr = tempArr;
             }
             else
@@ -153,9 +153,9 @@ namespace CXACommonCodeLib
         public void ResizeArray(ref int[] arr, int length, int start)
         {
             int[] tempArr = new int[length];
-            if (length > arr.Length)
+            if (length > arr.Length - start)
             {
-                Array.Copy(arr, start, tempArr, 0, arr.Length);
+                Array.Copy(arr, start, tempArr, 0, arr.Length - start);
                 arr = tempArr;
             }
             else
@@ -167,9 +167,9 @@ namespace CXACommonCodeLib
         public void ResizeArray(ref double[] arr, int length, int start)
         {
             double[] tempArr = new double[length];
-            if (length > arr.Length)
+            if (length > arr.Length - start)
             {
-                Array.Copy(arr, start, tempArr, 0, arr.Length);
+                Array.Copy(arr, start, tempArr, 0, arr.Length - start);
                 arr = tempArr;
             }
             else

@@ -51,6 +51,9 @@ namespace CXACommonCodeLib.Tests
 			string[] aNames = { "a", "b" };
 			oLib.ResizeArray(ref aNames, 3, 0);
 			Assert.Equal(new[] { "a", "b", null }, aNames);
+			string[] aLetters = { "a", "b", "c" };
+			oLib.ResizeArray(ref aLetters, 5, 1);
+			Assert.Equal(new[] { "b", "c", null, null, null }, aLetters);
 			int[] aCounts = { 1, 2, 3, 4 };
 			oLib.ResizeArray(ref aCounts, 2, 1);
 			Assert.Equal(new[] { 2, 3 }, aCounts);
