@@ -722,7 +722,7 @@ namespace CXACommonCodeLib
 					{	
 						IO_Conn.WriteLine("FEED AIQ");
 						IO_Conn.WriteLine("INPUT:IQ:TYPE QONL");
-						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_P'");
+						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_P'");
 						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
 						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
@@ -732,7 +732,7 @@ namespace CXACommonCodeLib
 						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
 						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
-						IO_Conn.WriteLine("SERV:LATCH:SEL 'BBIQ_IBC T_25_I_N'");
+						IO_Conn.WriteLine("SERV:LATCH:SEL 'BBIQ_IBC T_25_Q_N'");
 						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
 						Thread.Sleep(5000);	
 					}
@@ -1743,7 +1743,7 @@ namespace CXACommonCodeLib
 				{	
 					IO_Conn.DUT_IOX.WriteLine("FEED AIQ");
 					IO_Conn.DUT_IOX.WriteLine("INPUT:IQ:TYPE QONL");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_P'");
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_P'");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
@@ -1753,7 +1753,7 @@ namespace CXACommonCodeLib
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:SEL 'BBIQ_IBC T_25_I_N'");
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:SEL 'BBIQ_IBC T_25_Q_N'");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
 					Thread.Sleep(5000);	
 				}

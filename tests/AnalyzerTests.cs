@@ -27,6 +27,20 @@ namespace CXACommonCodeLib.Tests
 		}
 
 		[Fact]
+		public void QChannelOneMegaOhmSingleEndedSelectsTheQInputAndTerminationInBothForms()
+		{
+			using (Station oStation = new Station())
+			{
+				StationDrivers oSA = new StationDrivers();
+				IO_Connect oConn = new IO_Connect();
+				oSA.SADriver("MXA", oConn.DUT_IOX, "BbiqQChannelOneMegaOhmsSingleEnded", 0);
+				oSA.WriteSADriver("MXA", oConn, "BbiqQChannelOneMegaOhmsSingleEnded", "");
+				string[] aLatches = oStation.Sent.Where(l => l.Contains("'BBIQ_IBC IN_") || l.Contains("'BBIQ_IBC T_")).ToArray();
+				Assert.Equal(new[] { "IN_1M_Q_P'", "T_25_Q_N'", "IN_1M_Q_P'", "T_25_Q_N'" }, aLatches.Select(l => l.Substring(l.LastIndexOf(' ') + 1)));
+			}
+		}
+
+		[Fact]
 		public void UnknownTypeOrCodeShowsItsMessageAndSendsNothing()
 		{
 			using (Station oStation = new Station())
