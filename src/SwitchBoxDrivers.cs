@@ -165,14 +165,15 @@ namespace CXACommonCodeLib
 
 		public void ResetSwitchBoxes()
 		{
-			// Sends CRESET for 1 to 4 to the first box but only for 4 to the second. Every routing
-			// method here only closes relays, so this is the only method that undoes an earlier
-			// path.
+			// Sends CRESET for 1 to 4 to the first box and for 4 and 5, the slots its relays use, to
+			// the second. Every routing method here only closes relays, so this is the only method
+			// that undoes an earlier path.
 			IO_Conn._3499A_IOX.WriteLine("CRESET 1");
 			IO_Conn._3499A_IOX.WriteLine("CRESET 2");
 			IO_Conn._3499A_IOX.WriteLine("CRESET 3");
 			IO_Conn._3499A_IOX.WriteLine("CRESET 4");
 			IO_Conn._3499A_2_IOX.WriteLine("CRESET 4");
+			IO_Conn._3499A_2_IOX.WriteLine("CRESET 5");
 		}
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace CXACommonCodeLib.Tests
 		}
 
 		const string Box1 = "GPIB0::9::INSTR << ", Box2 = "GPIB0::10::INSTR << ";
-		static readonly string[] Reset = { Box1 + "CRESET 1", Box1 + "CRESET 2", Box1 + "CRESET 3", Box1 + "CRESET 4", Box2 + "CRESET 4" };
+		static readonly string[] Reset = { Box1 + "CRESET 1", Box1 + "CRESET 2", Box1 + "CRESET 3", Box1 + "CRESET 4", Box2 + "CRESET 4", Box2 + "CRESET 5" };
 
 		[Fact]
 		public void ConnectDutToTestStationResetsBothBoxesThenRoutesWithOrWithoutCet()
@@ -50,8 +50,8 @@ namespace CXACommonCodeLib.Tests
 				Assert.True(oBoxes.ConnectDutToTestStation("DVM", "Ibar", true));
 				Assert.Equal(Reset.Concat(new[] { "GPIB0::22::INSTR << ROUTE:TERM?", "GPIB0::18::INSTR << SERV:RUN 'C:/Program Files/Agilent/SignalAnalysis/OF Tools/CET/CETSender.exe;",
 					Box2 + "CLOSE 412", Box2 + "CLOSE 500", Box2 + "CLOSE 510", Box1 + "CLOSE 101", Box2 + "CLOSE 400" }),
-					oStation.Sent.Skip(10).Select(l => l.Contains("CETSender") ? l.Substring(0, l.IndexOf(';') + 1) : l));
-				Assert.EndsWith(" PATH A_TO_IBAR'", oStation.Sent[16]);
+					oStation.Sent.Skip(11).Select(l => l.Contains("CETSender") ? l.Substring(0, l.IndexOf(';') + 1) : l));
+				Assert.EndsWith(" PATH A_TO_IBAR'", oStation.Sent[18]);
 				Assert.Equal("", oStation.sBoxes);
 			}
 		}
@@ -98,7 +98,7 @@ namespace CXACommonCodeLib.Tests
 				SwitchBoxDrivers oBoxes = new SwitchBoxDrivers();
 				Assert.True(oBoxes.CheckConncetionToSource("I"));
 				Assert.Equal(2, oStation.Sent.Count(l => l.EndsWith("CALC:SPEC:MARK1:Y?")));
-				Assert.Equal(Reset, oStation.Sent.Take(5));
+				Assert.Equal(Reset, oStation.Sent.Take(Reset.Length));
 				Assert.False(oStation.Run(() => oBoxes.CheckConncetionToSource("Qbar")));
 				Assert.Equal(6, oStation.Sent.Count(l => l.EndsWith("CALC:SPEC:MARK1:Y?")));
 				Assert.StartsWith("Qbar channel should measures between -10 to -19 dBm instead of -25dBm", oStation.sBoxes);
