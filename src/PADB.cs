@@ -60,6 +60,7 @@ namespace CXACommonCodeLib
             catch (Exception err)
             {
                 Console.WriteLine(err.Message);
+                MessageBox.Show(err.Message);
             }
         }
 

@@ -423,6 +423,8 @@ namespace CXACommonCodeLib
 						hash.Add("FILE_NAME",sFinalFileName);
 
 						arrayA = (object[])upload.sendFile(StringArrayFromHashTable(hash), fileBuff);
+						if((string)arrayA[0] == "-1")
+							MessageBox.Show((string)arrayA[1], "Error Storing Test Data");
 					}
 					catch(Exception e1)
 					{
@@ -473,10 +475,13 @@ namespace CXACommonCodeLib
 						strManufSite +=   sModel;
 						strManufSite +=   "\\";
 						strManufSite +=   sSerialNum;
-						strManufSite =   strManufSite + "\\" + sFileNames[0]; 
-						read_1 = File.ReadAllBytes(strManufSite);
+						arrayA = new object[sFileNames.Length + 1];
 						arrayA[0] = "0";
-						arrayA[1] = read_1;
+						for (int i=0; i<sFileNames.Length; i++)
+						{
+							read_1 = File.ReadAllBytes(strManufSite + "\\" + sFileNames[i]);
+							arrayA[i+1] = read_1;
+						}
 					}
 					catch(FileNotFoundException eFNF)
 					{
@@ -503,6 +508,7 @@ namespace CXACommonCodeLib
 			catch(Exception e)
 			{
 				MessageBox.Show(e.Message);
+				arrayA = new object[] { "-1", e.Message };
 			}
 
 		return arrayA;

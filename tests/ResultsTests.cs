@@ -82,28 +82,35 @@ namespace CXACommonCodeLib.Tests
 			using (Station oStation = new Station())
 			{
 				File.WriteAllBytes("result.bin", new byte[] { 1, 2, 250 });
+				File.WriteAllBytes("other.bin", new byte[] { 7 });
 				TestResults oResults = new TestResults();
 				oStation.Run(() => oResults.PutFileInDutData("result.bin", "M1", "S2", "data", "final.bin", sSite));
-				Directory.CreateDirectory("back");
-				object[] aAnswer = oStation.Run(() => oResults.GetFileFromDutData(new[] { "final.bin" }, new[] { "back" + Path.DirectorySeparatorChar }, "M1", "S2", sSite));
+				oStation.Run(() => oResults.PutFileInDutData("other.bin", "M1", "S2", "data", "second.bin", sSite));
+				string sBack = Directory.CreateDirectory("back").Name + Path.DirectorySeparatorChar;
+				object[] aAnswer = oStation.Run(() => oResults.GetFileFromDutData(new[] { "final.bin", "second.bin" }, new[] { sBack, sBack }, "M1", "S2", sSite));
 				Assert.Equal("0", aAnswer[0]);
 				Assert.Equal(new byte[] { 1, 2, 250 }, File.ReadAllBytes(Path.Combine("back", "final.bin")));
+				Assert.Equal(new byte[] { 7 }, File.ReadAllBytes(Path.Combine("back", "second.bin")));
 				Assert.Equal("", oStation.sBoxes);
 			}
 		}
 
 		[Fact]
-		public void MissingDutFileShowsFileNotFound()
+		public void MissingDutFileOrFailedUploadShowsItsMessage()
 		{
 			using (Station oStation = new Station())
 			{
 				oStation.Run(() => new TestResults().PutFileInDutData("absent.bin", "M1", "S1", "data", "final.bin", "AMC"));
 				Assert.Equal("File not found\n", oStation.sBoxes);
+				// the SFC web service answers "-1" when it cannot store the file
+				File.WriteAllBytes("result.bin", new byte[] { 1 });
+				oStation.Run(() => new TestResults().PutFileInDutData("result.bin", "M1", "S1", "data", "no-folder/final.bin", "AMC"));
+				Assert.Matches("^File not found\n.*no-folder/final.bin.*\n$", oStation.sBoxes);
 			}
 		}
 
 		[Fact]
-		public void PadbDataReachesEachSitesLoaderAndOtherSitesLoadNothing()
+		public void PadbDataReachesEachSitesLoaderAndOtherSitesLoadNothingAndShowWhy()
 		{
 			using (Station oStation = new Station())
 			{
@@ -122,7 +129,7 @@ namespace CXACommonCodeLib.Tests
 				}
 				Assert.Contains("Manufacturing Site not understood", oStation.Output);
 				Assert.Equal(2, Directory.GetDirectories(oServer.sData, "loader-*").Length);
-				Assert.Equal("", oStation.sBoxes);
+				Assert.Equal("Manufacturing Site not understood. 'AMC' and 'SOCO' are the only supported.  You sent ELSEWHERE\n", oStation.sBoxes);
 			}
 		}
 	}
