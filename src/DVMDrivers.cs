@@ -46,6 +46,7 @@ namespace CXACommonCodeLib
                     MessageBox.Show("Unrecognize Read command request");
                     break;
             }
+            IO_Conn.CloseConnections(true);
             return measure;
         }
 
@@ -109,6 +110,7 @@ namespace CXACommonCodeLib
                     MessageBox.Show("Unrecognize Write command request");
                     break;
             }
+            IO_Conn.CloseConnections(true);
         }
         //Write DVM based on code
         public void WriteDVM(DirectIO IO_Conn, string sCode)

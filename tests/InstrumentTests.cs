@@ -93,6 +93,8 @@ namespace CXACommonCodeLib.Tests
 				oStation.Run(() => oDVM.ReadDVM(oIO, "Measure Current"));
 				oStation.Run(() => oDVM.WriteDVM("MEAS DC"));
 				Assert.Equal("Unrecognize Read command request\nUnrecognize Write command request\n", oStation.sBoxes);
+				// each call without a session closes the eight sessions it opened
+				Assert.Equal(4 * 8, oStation.Output.Split('\n').Count(l => l.EndsWith(" close")));
 			}
 		}
 
