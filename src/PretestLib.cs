@@ -21,7 +21,7 @@ namespace CXACommonCodeLib
                 while ((sr.Peek() != -1) && (!found))
                 {
                     string row_old = sr.ReadLine();
-                    string[] splitrow = row_old.Split(new Char[] { '=' });
+                    string[] splitrow = row_old.Split(new Char[] { '=' }, 2);
                     if (splitrow[0].Trim() == desiredParameter.Trim()) 
                     {
                         paramvalue = splitrow[1].Trim();
@@ -54,7 +54,7 @@ namespace CXACommonCodeLib
                 while ((sr.Peek() != -1) && (!found))
                 {
                     string row_old = sr.ReadLine();
-                    string[] splitrow = row_old.Split(new Char[] { '=' });
+                    string[] splitrow = row_old.Split(new Char[] { '=' }, 2);
                     if (splitrow[0].Trim() == desiredParameter.Trim())
                     {
                         paramvalue = splitrow[1].Trim();

@@ -60,6 +60,11 @@ namespace CXACommonCodeLib.Tests
 			double[] aValues = { 1.5 };
 			oLib.ResizeArray(ref aValues, 2, 0);
 			Assert.Equal(new[] { 1.5, 0 }, aValues);
+			oLib.ResizeArray(ref aCounts, 3, 1);
+			Assert.Equal(new[] { 3, 0, 0 }, aCounts);
+			double[] aLevels = { 1.5, 2.5 };
+			oLib.ResizeArray(ref aLevels, 3, 1);
+			Assert.Equal(new[] { 2.5, 0, 0 }, aLevels);
 		}
 	}
 }
