@@ -34,7 +34,7 @@ namespace CXACommonCodeLib
 					// Get Identity code
 					case "Get IDN":
 						IO_Conn.DUT_IOX.WriteLine("SERV:RUN '" + sExePath + "CETSender.exe;" + 
-							iCmdIndex++.ToString() + " IDN?'");
+							iCmdIndex++ + " IDN?'");
 						break;
 
 					// Get All Open state

@@ -21,26 +21,26 @@ namespace CXACommonCodeLib
             {
                 case "*OPC":
                     IO_Conn.DVM_IOX.WriteLine("*OPC?");
-                    measure = Convert.ToDouble(IO_Conn.DVM_IOX.ReadNumber());
+                    measure = IO_Conn.DVM_IOX.ReadNumber();
                     break;
                 case "Terminal Route":
                     IO_Conn.DVM_IOX.WriteLine("ROUTE:TERM?");
                     if (IO_Conn.DVM_IOX.Read() == "REAR")
-                        measure = Convert.ToDouble(0);
+                        measure = 0;
                     else
-                        measure = Convert.ToDouble(1);
+                        measure = 1;
                     break;
                 case "Measure Resistance":
                     IO_Conn.DVM_IOX.WriteLine("MEAS:RES?");
-                    measure = Convert.ToDouble(IO_Conn.DVM_IOX.ReadNumber());
+                    measure = IO_Conn.DVM_IOX.ReadNumber();
                     break;
                 case "Measure":
                     IO_Conn.DVM_IOX.WriteLine("MEAS?");
-                    measure = Convert.ToDouble(IO_Conn.DVM_IOX.ReadNumber());
+                    measure = IO_Conn.DVM_IOX.ReadNumber();
                     break;
                 case "Measure DC Voltage":
                     IO_Conn.DVM_IOX.WriteLine("MEAS:VOLT:DC?");
-                    measure = Convert.ToDouble(IO_Conn.DVM_IOX.ReadNumber());
+                    measure = IO_Conn.DVM_IOX.ReadNumber();
                     break;
                 default:
                     MessageBox.Show("Unrecognize Read command request");
@@ -57,26 +57,26 @@ namespace CXACommonCodeLib
             {
                 case "*OPC":
                     IO_Conn.WriteLine("*OPC?");
-                    measure = Convert.ToDouble(IO_Conn.ReadNumber());
+                    measure = IO_Conn.ReadNumber();
                     break;
                 case "Terminal Route":
                     IO_Conn.WriteLine("ROUTE:TERM?");
                     if (IO_Conn.Read() == "REAR")
-                        measure = Convert.ToDouble(0);
+                        measure = 0;
                     else
-                        measure = Convert.ToDouble(1);
+                        measure = 1;
                     break;
                 case "Measure Resistance":
                     IO_Conn.WriteLine("MEAS:RES?");
-                    measure = Convert.ToDouble(IO_Conn.ReadNumber());
+                    measure = IO_Conn.ReadNumber();
                     break;
                 case "Measure":
                     IO_Conn.WriteLine("MEAS?");
-                    measure = Convert.ToDouble(IO_Conn.ReadNumber());
+                    measure = IO_Conn.ReadNumber();
                     break;
                 case "Measure DC Voltage":
                     IO_Conn.WriteLine("MEAS:VOLT:DC? 100");
-                    measure = Convert.ToDouble(IO_Conn.ReadNumber());
+                    measure = IO_Conn.ReadNumber();
                     break;
                 default:
                     MessageBox.Show("Unrecognize Read command request");

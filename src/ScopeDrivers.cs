@@ -179,7 +179,7 @@ namespace CXACommonCodeLib
 					Thread.Sleep(3000);
 				}
 				else if (sCode == "MeasureChannel")
-					IO_Conn.WriteLine(":MEAS:SOUR CHAN" + Convert.ToString(dParam));
+					IO_Conn.WriteLine(":MEAS:SOUR CHAN" + dParam);
 				else if (sCode == "MeasureVpp")
 				{
 					IO_Conn.WriteLine(":MEAS:VPP?");

@@ -549,49 +549,49 @@ namespace CXACommonCodeLib
 					else if(sCode == "BbiqResetAllSignalPathLatches")
 					{
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 0");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 0");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 0");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 0");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 0");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 0");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 0");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_I_P'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_I_N'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_Q_P'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_Q_N'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC T_25_I_P'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC T_25_I_N'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC T_25_Q_P'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC T_25_Q_N'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 0");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_AC I_GAIN_CTRL'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 0");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_AC Q_GAIN_CTRL'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 0");
 						Thread.Sleep(5000);
 					}
                     else if (sCode == "BbiqIChannelFiftyOhmsDifferential")
@@ -599,17 +599,17 @@ namespace CXACommonCodeLib
 						IO_Conn.WriteLine("FEED AIQ");
 						IO_Conn.WriteLine("INPUT:IQ:TYPE IONL");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
   						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						Thread.Sleep(5000);	
 					}
                     else if (sCode == "BbiqQChannelFiftyOhmsDifferential")
@@ -617,17 +617,17 @@ namespace CXACommonCodeLib
 						IO_Conn.WriteLine("FEED AIQ");
 						IO_Conn.WriteLine("INPUT:IQ:TYPE QONL");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
   						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						Thread.Sleep(5000);	
 					}
                     else if (sCode == "BbiqIChannelOneMegaOhmsDifferential")
@@ -635,17 +635,17 @@ namespace CXACommonCodeLib
 						IO_Conn.WriteLine("FEED AIQ");
 						IO_Conn.WriteLine("INPUT:IQ:TYPE IONL");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
   						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						Thread.Sleep(5000);	
 					}
                     else if (sCode == "BbiqQChannelOneMegaOhmsDifferential")
@@ -653,17 +653,17 @@ namespace CXACommonCodeLib
 						IO_Conn.WriteLine("FEED AIQ");
 						IO_Conn.WriteLine("INPUT:IQ:TYPE QONL");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
   						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						Thread.Sleep(5000);	
 					}
                     else if (sCode == "BbiqIChannelFiftyOhmsSingleEnded")
@@ -671,17 +671,17 @@ namespace CXACommonCodeLib
 						IO_Conn.WriteLine("FEED AIQ");
 						IO_Conn.WriteLine("INPUT:IQ:TYPE IONL");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
                         IO_Conn.WriteLine("SERV:LATCH:SEL 'BBIQ_IBC T_25_I_N'");
-                        IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+                        IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						Thread.Sleep(5000);	
 					}
                     else if (sCode == "BbiqQChannelFiftyOhmsSingleEnded")
@@ -689,17 +689,17 @@ namespace CXACommonCodeLib
 						IO_Conn.WriteLine("FEED AIQ");
 						IO_Conn.WriteLine("INPUT:IQ:TYPE QONL");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATCH:SEL 'BBIQ_IBC T_25_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						Thread.Sleep(5000);	
 					}
                     else if (sCode == "BbiqIChannelOneMegaOhmsSingleEnded")
@@ -707,15 +707,15 @@ namespace CXACommonCodeLib
 						IO_Conn.WriteLine("FEED AIQ");
 						IO_Conn.WriteLine("INPUT:IQ:TYPE IONL");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						Thread.Sleep(5000);	
 					}
                     else if (sCode == "BbiqQChannelOneMegaOhmsSingleEnded")
@@ -723,17 +723,17 @@ namespace CXACommonCodeLib
 						IO_Conn.WriteLine("FEED AIQ");
 						IO_Conn.WriteLine("INPUT:IQ:TYPE QONL");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_Q_P'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						IO_Conn.WriteLine("SERV:LATCH:SEL 'BBIQ_IBC T_25_Q_N'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.WriteLine("SERV:LATCH:VAL 1");
 						Thread.Sleep(5000);	
 					}
 					else if(sCode == "BbiqIChannelOnly")
@@ -790,22 +790,22 @@ namespace CXACommonCodeLib
                         if (dParam == 1.0)
                         {
                             IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_AC I_GAIN_CTRL'");
-                            IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                            IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         }
                         else if (dParam == 0.5)
                         {
                             IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_AC I_GAIN_CTRL'");
-                            IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+                            IO_Conn.WriteLine("SERV:LATCH:VAL 1");
                         }
                         else if (dParam == 0.25)
                         {
                             IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_AC I_GAIN_CTRL'");
-                            IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(2));
+                            IO_Conn.WriteLine("SERV:LATCH:VAL 2");
                         }
                         else if (dParam == 0.125)
                         {
                             IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_AC I_GAIN_CTRL'");
-                            IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(3));
+                            IO_Conn.WriteLine("SERV:LATCH:VAL 3");
                         }
                         else
                             MessageBox.Show("ERROR- bad I Gain argument sent to driver");
@@ -815,22 +815,22 @@ namespace CXACommonCodeLib
                         if (dParam == 1.0)
                         {
                             IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_AC Q_GAIN_CTRL'");
-                            IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                            IO_Conn.WriteLine("SERV:LATCH:VAL 0");
                         }
                         else if (dParam == 0.5)
                         {
                             IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_AC Q_GAIN_CTRL'");
-                            IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+                            IO_Conn.WriteLine("SERV:LATCH:VAL 1");
                         }
                         else if (dParam == 0.25)
                         {
                             IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_AC Q_GAIN_CTRL'");
-                            IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(2));
+                            IO_Conn.WriteLine("SERV:LATCH:VAL 2");
                         }
                         else if (dParam == 0.125)
                         {
                             IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_AC Q_GAIN_CTRL'");
-                            IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(3));
+                            IO_Conn.WriteLine("SERV:LATCH:VAL 3");
                         }
                         else
                             MessageBox.Show("ERROR- bad I Gain argument sent to driver");
@@ -1000,11 +1000,11 @@ namespace CXACommonCodeLib
 				{
 					if (sCode == "Span")
 					{
-						IO_Conn.WriteLine(":FREQ:SPAN " + System.Convert.ToString(sParam) + " MHZ");
+						IO_Conn.WriteLine(":FREQ:SPAN " + sParam + " MHZ");
 					}
 					else if (sCode == "CF")
 					{
-						IO_Conn.WriteLine(":FREQ:CENTER " + System.Convert.ToString(sParam) + " MHZ");
+						IO_Conn.WriteLine(":FREQ:CENTER " + sParam + " MHZ");
 					}
 					else if(sCode == "Reset")
 					{
@@ -1066,13 +1066,13 @@ namespace CXACommonCodeLib
 					}
 					else if(sCode == "BandLock")
 					{
-						IO_Conn.WriteLine("SERV:SWE:HBAND:LOCK " + System.Convert.ToString(sParam));
+						IO_Conn.WriteLine("SERV:SWE:HBAND:LOCK " + sParam);
 						IO_Conn.WriteLine("*OPC?");
 						IO_Conn.Read();
 					}
 					else if(sCode == "WallabyBandLock")
 					{
-						IO_Conn.WriteLine("SERV:SWE:LOB:LOCK " + System.Convert.ToString(sParam));
+						IO_Conn.WriteLine("SERV:SWE:LOB:LOCK " + sParam);
 						IO_Conn.WriteLine("*OPC?");
 						IO_Conn.Read();
 					}
@@ -1128,7 +1128,7 @@ namespace CXACommonCodeLib
 					}
 					else if(sCode == "RefLev")
 					{
-						IO_Conn.WriteLine("DISP:WINDow:TRACe:Y:RLEVel " + System.Convert.ToString(sParam));
+						IO_Conn.WriteLine("DISP:WINDow:TRACe:Y:RLEVel " + sParam);
 					}
 					else if(sCode == "PeakSearch")
 					{
@@ -1217,23 +1217,23 @@ namespace CXACommonCodeLib
 					}
 					else if(sCode == "SpanBASIC")
 					{
-						IO_Conn.WriteLine("SENS:SPEC:FREQ:SPAN " + System.Convert.ToString(sParam) + " MHz");
+						IO_Conn.WriteLine("SENS:SPEC:FREQ:SPAN " + sParam + " MHz");
 					}
 					else if(sCode == "RefLevelBASIC")
 					{
-						IO_Conn.WriteLine("DISP:SPEC:VIEW1:WIND1:TRAC:Y:RLEV " + System.Convert.ToString(sParam));
+						IO_Conn.WriteLine("DISP:SPEC:VIEW1:WIND1:TRAC:Y:RLEV " + sParam);
 					}
 					else if(sCode == "RbwBASIC")
 					{
-						IO_Conn.WriteLine("SENS:SPEC:BWID:RES " + System.Convert.ToString(sParam));
+						IO_Conn.WriteLine("SENS:SPEC:BWID:RES " + sParam);
 					}
 					else if(sCode == "AverageStateBASIC")
 					{
-						IO_Conn.WriteLine("SENS:SPEC:AVER:STAT " + System.Convert.ToString(sParam));
+						IO_Conn.WriteLine("SENS:SPEC:AVER:STAT " + sParam);
 					}
 					else if(sCode == "AverageCountBASIC")
 					{
-						IO_Conn.WriteLine("SENS:SPEC:AVER:COUN " + System.Convert.ToString(sParam));
+						IO_Conn.WriteLine("SENS:SPEC:AVER:COUN " + sParam);
 					}
 					else if(sCode == "RunBbiqStepCal")
 					{
@@ -1285,17 +1285,17 @@ namespace CXACommonCodeLib
 					else if (sCode == "BbiqIChannelLed")
 					{
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC I_ON'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(sParam));
+						IO_Conn.WriteLine("SERV:LATCH:VAL " + sParam);
 					}
 					else if (sCode == "BbiqQChannelLed")
 					{
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC Q_ON'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(sParam));
+						IO_Conn.WriteLine("SERV:LATCH:VAL " + sParam);
 					}
 					else if (sCode == "BbiqCalibratorLed")
 					{
 						IO_Conn.WriteLine("SERV:LATC:SEL 'BBIQ_IBC CAL_ON'");
-						IO_Conn.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(sParam));
+						IO_Conn.WriteLine("SERV:LATCH:VAL " + sParam);
 					}
 					else if (sCode == "BbiqCalibratorOutput")
 					{
@@ -1470,13 +1470,13 @@ namespace CXACommonCodeLib
 				}
 				else if(sCode == "BandLock")
 				{
-					IO_Conn.DUT_IOX.WriteLine("SERV:SWE:HBAND:LOCK " + System.Convert.ToString(sParam));
+					IO_Conn.DUT_IOX.WriteLine("SERV:SWE:HBAND:LOCK " + sParam);
 					IO_Conn.DUT_IOX.WriteLine("*OPC?");
 					IO_Conn.DUT_IOX.Read();
 				}
 				else if(sCode == "WallabyBandLock")
 				{
-					IO_Conn.DUT_IOX.WriteLine("SERV:SWE:LOB:LOCK " + System.Convert.ToString(sParam));
+					IO_Conn.DUT_IOX.WriteLine("SERV:SWE:LOB:LOCK " + sParam);
 					IO_Conn.DUT_IOX.WriteLine("*OPC?");
 					IO_Conn.DUT_IOX.Read();
 				}
@@ -1570,49 +1570,49 @@ namespace CXACommonCodeLib
 				else if(sCode == "BbiqResetAllSignalPathLatches")
 				{
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_I_P'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_I_N'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_Q_P'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_Q_N'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC T_25_I_P'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC T_25_I_N'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC T_25_Q_P'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
                     IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC T_25_Q_N'");
-                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+                    IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_AC I_GAIN_CTRL'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_AC Q_GAIN_CTRL'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					Thread.Sleep(5000);
 				}
 				else if(sCode == "BbiqIChannelFiftyOhmsDifferential")
@@ -1620,17 +1620,17 @@ namespace CXACommonCodeLib
 					IO_Conn.DUT_IOX.WriteLine("FEED AIQ");
 					IO_Conn.DUT_IOX.WriteLine("INPUT:IQ:TYPE IONL");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					Thread.Sleep(5000);	
 				}
 				else if(sCode == "BbiqQChannelFiftyOhmsDifferential")
@@ -1638,17 +1638,17 @@ namespace CXACommonCodeLib
 					IO_Conn.DUT_IOX.WriteLine("FEED AIQ");
 					IO_Conn.DUT_IOX.WriteLine("INPUT:IQ:TYPE QONL");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					Thread.Sleep(5000);	
 				}
 				else if(sCode == "BbiqIChannelOneMegaOhmsDifferential")
@@ -1656,17 +1656,17 @@ namespace CXACommonCodeLib
 					IO_Conn.DUT_IOX.WriteLine("FEED AIQ");
 					IO_Conn.DUT_IOX.WriteLine("INPUT:IQ:TYPE IONL");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					Thread.Sleep(5000);	
 				}
 				else if(sCode == "BbiqQChannelOneMegaOhmsDifferential")
@@ -1674,17 +1674,17 @@ namespace CXACommonCodeLib
 					IO_Conn.DUT_IOX.WriteLine("FEED AIQ");
 					IO_Conn.DUT_IOX.WriteLine("INPUT:IQ:TYPE QONL");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					Thread.Sleep(5000);	
 				}
 				else if(sCode == "BbiqIChannelFiftyOhmsSingleEnded")
@@ -1692,17 +1692,17 @@ namespace CXACommonCodeLib
 					IO_Conn.DUT_IOX.WriteLine("FEED AIQ");
 					IO_Conn.DUT_IOX.WriteLine("INPUT:IQ:TYPE IONL");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:SEL 'BBIQ_IBC T_25_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					Thread.Sleep(5000);	
 				}
 				else if(sCode == "BbiqQChannelFiftyOhmsSingleEnded")
@@ -1710,17 +1710,17 @@ namespace CXACommonCodeLib
 					IO_Conn.DUT_IOX.WriteLine("FEED AIQ");
 					IO_Conn.DUT_IOX.WriteLine("INPUT:IQ:TYPE QONL");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_50_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:SEL 'BBIQ_IBC T_25_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					Thread.Sleep(5000);	
 				}
 				else if(sCode == "BbiqIChannelOneMegaOhmsSingleEnded")
@@ -1728,15 +1728,15 @@ namespace CXACommonCodeLib
 					IO_Conn.DUT_IOX.WriteLine("FEED AIQ");
 					IO_Conn.DUT_IOX.WriteLine("INPUT:IQ:TYPE IONL");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					Thread.Sleep(5000);	
 				}
 				else if(sCode == "BbiqQChannelOneMegaOhmsSingleEnded")
@@ -1744,17 +1744,17 @@ namespace CXACommonCodeLib
 					IO_Conn.DUT_IOX.WriteLine("FEED AIQ");
 					IO_Conn.DUT_IOX.WriteLine("INPUT:IQ:TYPE QONL");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC IN_1M_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_I_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_1M_Q_P'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC OUT_50_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:SEL 'BBIQ_IBC T_25_Q_N'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					Thread.Sleep(5000);	
 				}
 				else if(sCode == "BbiqIChannelOnly")
@@ -1877,22 +1877,22 @@ namespace CXACommonCodeLib
 					if (sParam == "1")
 					{
 						IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_AC I_GAIN_CTRL'");
-						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					}
 					else if (sParam == "0.5")
 					{
 						IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_AC I_GAIN_CTRL'");
-						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					}
 					else if (sParam == "0.25")
 					{
 						IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_AC I_GAIN_CTRL'");
-						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(2));
+						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 2");
 					}
 					else if (sParam == "0.125")
 					{
 						IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_AC I_GAIN_CTRL'");
-						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(3));
+						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 3");
 					}
 					else
 						MessageBox.Show("ERROR- bad I Gain argument sent to driver");
@@ -1902,22 +1902,22 @@ namespace CXACommonCodeLib
 					if (sParam == "1")
 					{
 						IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_AC Q_GAIN_CTRL'");
-						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(0));
+						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 0");
 					}
 					else if (sParam == "0.5")
 					{
 						IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_AC Q_GAIN_CTRL'");
-						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(1));
+						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 1");
 					}
 					else if (sParam == "0.25")
 					{
 						IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_AC Q_GAIN_CTRL'");
-						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(2));
+						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 2");
 					}
 					else if (sParam == "0.125")
 					{
 						IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_AC Q_GAIN_CTRL'");
-						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(3));
+						IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL 3");
 					}
 					else
 						MessageBox.Show("ERROR- bad I Gain argument sent to driver");
@@ -1954,17 +1954,17 @@ namespace CXACommonCodeLib
 				else if (sCode == "BbiqIChannelLed")
 				{
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC I_ON'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(sParam));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + sParam);
 				}
 				else if (sCode == "BbiqQChannelLed")
 				{
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC Q_ON'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(sParam));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + sParam);
 				}
 				else if (sCode == "BbiqCalibratorLed")
 				{
 					IO_Conn.DUT_IOX.WriteLine("SERV:LATC:SEL 'BBIQ_IBC CAL_ON'");
-					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + System.Convert.ToString(sParam));
+					IO_Conn.DUT_IOX.WriteLine("SERV:LATCH:VAL " + sParam);
 				}
 				else if (sCode == "BbiqCalibratorOutput")
 				{

@@ -224,7 +224,7 @@ namespace CXACommonCodeLib
 					// build the compacted array
 					compStrA = StringArrayFromHashTable(hash);
 
-					retstrA = (string[])upload.sendFile(compStrA, fileBuff);
+					retstrA = upload.sendFile(compStrA, fileBuff);
 
 					if(retstrA[0] == "-1")
 						MessageBox.Show(retstrA[1], "Error Storing Test Data");
@@ -422,7 +422,7 @@ namespace CXACommonCodeLib
 						hash.Add("SERIAL_NUMBER",sSerialNum);
 						hash.Add("FILE_NAME",sFinalFileName);
 
-						arrayA = (object[])upload.sendFile(StringArrayFromHashTable(hash), fileBuff);
+						arrayA = upload.sendFile(StringArrayFromHashTable(hash), fileBuff);
 						if((string)arrayA[0] == "-1")
 							MessageBox.Show((string)arrayA[1], "Error Storing Test Data");
 					}
