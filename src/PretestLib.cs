@@ -93,7 +93,7 @@ namespace CXACommonCodeLib
         {
              
             string[] aexlusion = new string[15];
-            string[] astrings = new string[5];
+            string[] astrings;
             string[] stats = new string[1000];
             string strg;
             int j=0;

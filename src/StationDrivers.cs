@@ -1331,7 +1331,7 @@ namespace CXACommonCodeLib
 			{
 
 				IO_Conn.WriteLine(":SWE:POIN?");
-				int iLength = IO_Conn.ReadNumberAsInt16();
+				IO_Conn.ReadNumberAsInt16();
 				IO_Conn.WriteLine(":TRAC? TRACE1");
 				dValue = IO_Conn.ReadListAsDoubleArray();
 

@@ -21,7 +21,6 @@ namespace CXACommonCodeLib
         FuncGenDrivers FUNCGEN = new FuncGenDrivers();
         SourceDrivers SOURCE = new SourceDrivers();
         ScopeDrivers SCOPE = new ScopeDrivers();
-        StationAddress address = new StationAddress();
         /// <summary>
         /// Every relay, instrument and analyzer command in this class goes through the sessions
         /// held by this one IO_Conn object.

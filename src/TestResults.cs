@@ -20,7 +20,7 @@ namespace CXACommonCodeLib
 					 string sMode, string sTestName, string sStationType, 
 					 string sStationName, string sSequence, int iAnswer, string sLogRanger, bool bShow, bool bDebug)
 		{
-			string[] ret = new string[3];
+			string[] ret;
 			if (sManufSite == "AMC" || sManufSite == "SOCO")
 				ret = TexttoUnix(sData, icount, sManufSite, sModel, 
 					sSerialNum, sProcess, sTemperature,
@@ -39,11 +39,9 @@ namespace CXACommonCodeLib
 							   string sStationName, string sSequence, int iAnswer, string sLogRanger, bool bShow, bool bDebug)
 		{
 			string s = "";
-			byte[] fileBuff;
 			Hashtable hash = new Hashtable();
 			string[] compStrA;
 			string[] retstrA = new string[3];
-			string lastRetString = "";
 			int i;
 
 			string strManufSite = sManufSite;
@@ -54,7 +52,6 @@ namespace CXACommonCodeLib
 			}
 			try
 			{
-				fileBuff = new System.Text.ASCIIEncoding().GetBytes(s);
 				try
 				{
 					/// Mandatory fields
@@ -76,8 +73,7 @@ namespace CXACommonCodeLib
 					else
 						sResult = "pass";
 					hash.Add("RESULT",sResult);
-					lastRetString = "FALSE";
-					hash.Add("LOG_ASSEMBLY_RANGER",lastRetString);
+					hash.Add("LOG_ASSEMBLY_RANGER","FALSE");
 
 					// Custom Text Data Interface
 					hash.Add("RETURN_SAVED_TEXT", "TRUE");
@@ -334,7 +330,6 @@ namespace CXACommonCodeLib
 			{
 			    byte[] fileBuff;
 			    Hashtable hash = new Hashtable();
-			    object[] arrayA = null;
 				string strManufSite = sManufSite;
 				FileStream fs;
 
@@ -446,7 +441,6 @@ namespace CXACommonCodeLib
 			byte[] fileReadBuff;
 			Hashtable hash = new Hashtable();
 			object[] arrayA = new object[2];
-			byte[] read_1 = null;
 			string strManufSite = sManufSite;
 
 			try
@@ -479,8 +473,7 @@ namespace CXACommonCodeLib
 						arrayA[0] = "0";
 						for (int i=0; i<sFileNames.Length; i++)
 						{
-							read_1 = File.ReadAllBytes(strManufSite + "\\" + sFileNames[i]);
-							arrayA[i+1] = read_1;
+							arrayA[i+1] = File.ReadAllBytes(strManufSite + "\\" + sFileNames[i]);
 						}
 					}
 					catch(FileNotFoundException eFNF)
