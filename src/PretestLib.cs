@@ -20,8 +20,8 @@ namespace CXACommonCodeLib
 
                 while ((sr.Peek() != -1) && (!found))
                 {
-                    string row_old = sr.ReadLine();
-                    string[] splitrow = row_old.Split(new Char[] { '=' }, 2);
+                    string sRow = sr.ReadLine();
+                    string[] splitrow = sRow.Split(new Char[] { '=' }, 2);
                     if (splitrow[0].Trim() == desiredParameter.Trim()) 
                     {
                         paramvalue = splitrow[1].Trim();
@@ -53,8 +53,8 @@ namespace CXACommonCodeLib
 
                 while ((sr.Peek() != -1) && (!found))
                 {
-                    string row_old = sr.ReadLine();
-                    string[] splitrow = row_old.Split(new Char[] { '=' }, 2);
+                    string sRow = sr.ReadLine();
+                    string[] splitrow = sRow.Split(new Char[] { '=' }, 2);
                     if (splitrow[0].Trim() == desiredParameter.Trim())
                     {
                         paramvalue = splitrow[1].Trim();
@@ -92,7 +92,7 @@ namespace CXACommonCodeLib
         public string[] CheckForErrors(DirectIO IOConn, string smode)
         {
              
-            string[] aexlusion = new string[15];
+            string[] aExclusion = new string[15];
             string[] astrings;
             string[] stats = new string[1000];
             string strg;
@@ -104,9 +104,9 @@ namespace CXACommonCodeLib
 
             if (smode =="LO")
             {
-            aexlusion[0] = "+510";
-            aexlusion[1] = "+509";
-            aexlusion[2] = "+46";
+            aExclusion[0] = "+510";
+            aExclusion[1] = "+509";
+            aExclusion[2] = "+46";
             j=3;
             }
 
@@ -119,7 +119,7 @@ namespace CXACommonCodeLib
                 astrings = strg.Split(',');
                 for (i =0; i < j; i++)
                 {
-                    if (astrings[0] == aexlusion[i])
+                    if (astrings[0] == aExclusion[i])
                     {
                      stats[0] = "-1";
                      stats[offset] = strg;

@@ -136,7 +136,7 @@ namespace CXACommonCodeLib
 			}
 			return dRes;
 		}
-		public double ScopeDriver(string sScopeType, DirectIO IO_Conn, string sCode, string dParam)
+		public double ScopeDriver(string sScopeType, DirectIO IO_Conn, string sCode, string sParam)
 		{
 			double dRes = 0.0;
 			IO_Conn.Timeout = 120000;
@@ -144,11 +144,11 @@ namespace CXACommonCodeLib
 			{
 				if (sCode == "TimeSample")
 				{
-					if (dParam == "REP")
+					if (sParam == "REP")
 					{
 						IO_Conn.WriteLine("TIM:SAMP REP");
 					}
-					else if(dParam == "REAL")
+					else if(sParam == "REAL")
 					{
 						IO_Conn.WriteLine("TIM:SAMP REAL");
 					}
@@ -157,15 +157,15 @@ namespace CXACommonCodeLib
 				}
 				else if (sCode == "DataAcquisitionType")
 				{
-					if (dParam == "AVER")
+					if (sParam == "AVER")
 					{
 						IO_Conn.WriteLine(":ACQ:TYPE AVER");
 					}
-					else if (dParam == "NORM")
+					else if (sParam == "NORM")
 					{
 						IO_Conn.WriteLine(":ACQ:TYPE NORM");
 					}
-					else if (dParam == "ENV")
+					else if (sParam == "ENV")
 					{
 						IO_Conn.WriteLine(":ACQ:TYPE ENV");
 					}
@@ -179,7 +179,7 @@ namespace CXACommonCodeLib
 					Thread.Sleep(3000);
 				}
 				else if (sCode == "MeasureChannel")
-					IO_Conn.WriteLine(":MEAS:SOUR CHAN" + dParam);
+					IO_Conn.WriteLine(":MEAS:SOUR CHAN" + sParam);
 				else if (sCode == "MeasureVpp")
 				{
 					IO_Conn.WriteLine(":MEAS:VPP?");

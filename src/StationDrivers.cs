@@ -127,7 +127,7 @@ namespace CXACommonCodeLib
 				}
 				else if((sSAType == "PSA") || (sSAType == "ESA"))
 				{
-					// sParams will be passed in as MHz.  There is no reason to do the conversion to Hz here
+					// dParam will be passed in as MHz.  There is no reason to do the conversion to Hz here
 					//first let's check for span setting
 					if(sCode == "Span")
 					{
@@ -363,7 +363,7 @@ namespace CXACommonCodeLib
 				}
 				else if((sSAType == "Zorro") || (sSAType == "MXA"))
 				{
-					// sParams will be passed in as MHz.  There is no reason to do the conversion to Hz here
+					// dParam will be passed in as MHz.  There is no reason to do the conversion to Hz here
 					//first let's check for span setting
 					if(sCode == "Span")
 					{

@@ -570,7 +570,7 @@ namespace CXACommonCodeLib
         /// </summary>
         public bool CheckConncetionToSource(string sDutInputChannel)
         {
-            double dMesaured = 0;
+            double dMeasured = 0;
             int iCount = 0;
 
             ResetSwitchBoxes();
@@ -587,17 +587,17 @@ namespace CXACommonCodeLib
             ST.WriteSADriver("MXA", IO_Conn, "TakeSweep", "");
 
             ST.WriteSADriver("MXA", IO_Conn, "PeakSearchBASIC", "");
-            dMesaured = ST.ReadSADriver("MXA", IO_Conn, "MarkerReadBASIC", "");
+            dMeasured = ST.ReadSADriver("MXA", IO_Conn, "MarkerReadBASIC", "");
 
             // Retries while the marker is below -20. At iCount 0, 1 and 2, each pass switches the
             // input twice and measures again. If the reading is still below -20 at iCount 3, a
             // message is shown and false is returned. A reading of -20 or above leaves the loop at
             // once.
-            while (dMesaured < -20 & iCount < 4)
+            while (dMeasured < -20 & iCount < 4)
             {
-                if (dMesaured < -20 & iCount == 3) //Third try then break out.
+                if (dMeasured < -20 & iCount == 3) //Third try then break out.
                 {
-                    MessageBox.Show( sDutInputChannel + " channel should measures between -10 to -19 dBm instead of " + dMesaured + "dBm" +
+                    MessageBox.Show( sDutInputChannel + " channel should measures between -10 to -19 dBm instead of " + dMeasured + "dBm" +
                                                     "; Hot swap is not supported.  Please close SA application and re-open");
                     return false;
                 }
@@ -610,14 +610,14 @@ namespace CXACommonCodeLib
                     ST.WriteSADriver("MXA", IO_Conn, "TakeSweep", "");
 
                     ST.WriteSADriver("MXA", IO_Conn, "PeakSearchBASIC", "");
-                    dMesaured = ST.ReadSADriver("MXA", IO_Conn, "MarkerReadBASIC", "");
+                    dMeasured = ST.ReadSADriver("MXA", IO_Conn, "MarkerReadBASIC", "");
                 }
                 iCount = iCount + 1;
             }
             
             // The final window is strictly between -19 and -10, narrower than the retry limit. So
             // -19.5 leaves the loop but fails here with no message, while -15 passes.
-            if (dMesaured < -10 & dMesaured > -19)
+            if (dMeasured < -10 & dMeasured > -19)
             {  
                 return true;
             }

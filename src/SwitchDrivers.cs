@@ -12,15 +12,15 @@ namespace CXACommonCodeLib
         {
         }
         /* Perform Switch Operation based on Switch type. */
-        public double SwitchDriver(string sScopeType, DirectIO IO_Conn, string sCode, string dParam)
+        public double SwitchDriver(string sSwitchType, DirectIO IO_Conn, string sCode, string sParam)
         {
             double measure = 0;
             IO_Conn.Timeout = 120000;
-            if (sScopeType == "34980A")
+            if (sSwitchType == "34980A")
             {
                 if (sCode == "CloseChannel")
                 {
-                    IO_Conn.WriteLine(":ROUTe:CLOSe (@" + dParam + ")");
+                    IO_Conn.WriteLine(":ROUTe:CLOSe (@" + sParam + ")");
                 }
                 else
                     MessageBox.Show("Unknown command sent to Switch");

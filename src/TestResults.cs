@@ -44,7 +44,7 @@ namespace CXACommonCodeLib
 			string[] retstrA = new string[3];
 			int i;
 
-			string strManufSite = sManufSite;
+			string strPath = sManufSite;
 			// build the string to upload
 			for(i=0;i < icount;i++)
 			{
@@ -82,21 +82,21 @@ namespace CXACommonCodeLib
 					compStrA = StringArrayFromHashTable(hash);
 
 					// Create Directory Structure if it does not exist
-					if(!Directory.Exists(strManufSite))
-						Directory.CreateDirectory(strManufSite);
-					strManufSite +=   "\\";
-					strManufSite += sModel;
-					if(!Directory.Exists(strManufSite))
-						Directory.CreateDirectory(strManufSite);
-					strManufSite +=   "\\";
-					strManufSite +=   sSerialNum;
-					if(!Directory.Exists(strManufSite))
-						Directory.CreateDirectory(strManufSite);
-					strManufSite =   strManufSite + "\\" + sTestName + ".txt"; 
+					if(!Directory.Exists(strPath))
+						Directory.CreateDirectory(strPath);
+					strPath +=   "\\";
+					strPath += sModel;
+					if(!Directory.Exists(strPath))
+						Directory.CreateDirectory(strPath);
+					strPath +=   "\\";
+					strPath +=   sSerialNum;
+					if(!Directory.Exists(strPath))
+						Directory.CreateDirectory(strPath);
+					strPath =   strPath + "\\" + sTestName + ".txt"; 
 
 					try
 					{
-						using(StreamWriter w = new StreamWriter(strManufSite,true))
+						using(StreamWriter w = new StreamWriter(strPath,true))
 						{
 							for (i=0;i < compStrA.Length;i++)
 							{
@@ -157,7 +157,7 @@ namespace CXACommonCodeLib
 			Hashtable hash = new Hashtable();
 			string[] compStrA;
 			string[] retstrA = new string[3];
-			string lastRetString = "";
+			string sLogToRanger = "";
 			int i = 0;
 
 			// build the string to upload
@@ -204,15 +204,15 @@ namespace CXACommonCodeLib
 					{
 						DialogResult dyn = MessageBox.Show("Test Failed! Do you want to log the fail to Assembly Ranger?","Fail, Log to Ranger?",MessageBoxButtons.YesNo);
 						if(dyn == DialogResult.Yes)
-							lastRetString = "TRUE";
+							sLogToRanger = "TRUE";
 						else
-							lastRetString = "FALSE";
+							sLogToRanger = "FALSE";
 					}
 					else if(sLogRanger == "true" && sResult == "fail")
-						lastRetString = "TRUE";
+						sLogToRanger = "TRUE";
 					else
-						lastRetString = "FALSE";
-					hash.Add("LOG_ASSEMBLY_RANGER",lastRetString);
+						sLogToRanger = "FALSE";
+					hash.Add("LOG_ASSEMBLY_RANGER",sLogToRanger);
 
 					// Custom Text Data Interface
 					hash.Add("RETURN_SAVED_TEXT", "TRUE");  // return the text file
@@ -330,7 +330,7 @@ namespace CXACommonCodeLib
 			{
 			    byte[] fileBuff;
 			    Hashtable hash = new Hashtable();
-				string strManufSite = sManufSite;
+				string strPath = sManufSite;
 				FileStream fs;
 
 			    try
@@ -350,19 +350,19 @@ namespace CXACommonCodeLib
 						hash.Add("FILE_NAME",sFinalFileName);
 
 						// Create Directory Structure if it does not exist
-						if(!Directory.Exists(strManufSite))
-							Directory.CreateDirectory(strManufSite);
-						strManufSite +=   "\\";
-						strManufSite += sModel;
-						if(!Directory.Exists(strManufSite))
-							Directory.CreateDirectory(strManufSite);
-						strManufSite +=   "\\";
-						strManufSite +=   sSerialNum;
-						if(!Directory.Exists(strManufSite))
-							Directory.CreateDirectory(strManufSite);
-						strManufSite =   strManufSite + "\\" + sFinalFileName; 
+						if(!Directory.Exists(strPath))
+							Directory.CreateDirectory(strPath);
+						strPath +=   "\\";
+						strPath += sModel;
+						if(!Directory.Exists(strPath))
+							Directory.CreateDirectory(strPath);
+						strPath +=   "\\";
+						strPath +=   sSerialNum;
+						if(!Directory.Exists(strPath))
+							Directory.CreateDirectory(strPath);
+						strPath =   strPath + "\\" + sFinalFileName; 
 
-					    fs = new FileStream(strManufSite, FileMode.Create);
+					    fs = new FileStream(strPath, FileMode.Create);
 					    fs.Write(fileBuff, 0, fileBuff.Length);
 					    fs.Close();
 
@@ -441,7 +441,7 @@ namespace CXACommonCodeLib
 			byte[] fileReadBuff;
 			Hashtable hash = new Hashtable();
 			object[] arrayA = new object[2];
-			string strManufSite = sManufSite;
+			string strPath = sManufSite;
 
 			try
 			{
@@ -465,15 +465,15 @@ namespace CXACommonCodeLib
 				{
 					try
 					{
-						strManufSite +=   "\\";
-						strManufSite +=   sModel;
-						strManufSite +=   "\\";
-						strManufSite +=   sSerialNum;
+						strPath +=   "\\";
+						strPath +=   sModel;
+						strPath +=   "\\";
+						strPath +=   sSerialNum;
 						arrayA = new object[sFileNames.Length + 1];
 						arrayA[0] = "0";
 						for (int i=0; i<sFileNames.Length; i++)
 						{
-							arrayA[i+1] = File.ReadAllBytes(strManufSite + "\\" + sFileNames[i]);
+							arrayA[i+1] = File.ReadAllBytes(strPath + "\\" + sFileNames[i]);
 						}
 					}
 					catch(FileNotFoundException eFNF)
