@@ -14,6 +14,8 @@ namespace CXACommonCodeLib
 {
     public class PADB
     {
+        public PADB()
+        { }
         /// <summary>
         /// Given specified site, pass the two hash tables of data to the PADB loader
         /// </summary>
@@ -21,8 +23,6 @@ namespace CXACommonCodeLib
         /// <param name="hPADBKeys">Keys to use when writing hash tables to PADB </param>
         /// <param name="hResultSet1">First hash table of results</param>
         /// <param name="hResultSet2">Second hash table of results</param>
-        public PADB()
-        { }
         public void padbdata(string sManufSite, Hashtable hPADBKeys, Hashtable hResultSet1, Hashtable hResultSet2)
         {
             ArrayList ary = new ArrayList();
